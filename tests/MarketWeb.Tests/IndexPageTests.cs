@@ -57,4 +57,11 @@ public class IndexPageTests
         Assert.Contains("www.vendor.example", page);
     }
 
+    [Fact]
+    public async Task Error_page_answers_an_exception_outside_development()
+    {
+        var response = await new Station("SELECT 1").WithWebHostBuilder(b => b.UseEnvironment("Production")).CreateClient().GetAsync("/");
+        Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+        Assert.Contains("An error occurred while processing your request.", await response.Content.ReadAsStringAsync());
+    }
 }
