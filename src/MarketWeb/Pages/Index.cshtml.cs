@@ -8,8 +8,8 @@ namespace MarketWeb.Pages;
 public class IndexModel : PageModel
 {
     private readonly MarketDbContext _db;
-    private readonly Microsoft.Extensions.Configuration.IConfiguration _configuration;
-    public IndexModel(MarketDbContext db, Microsoft.Extensions.Configuration.IConfiguration configuration)
+    private readonly IConfiguration _configuration;
+    public IndexModel(MarketDbContext db, IConfiguration configuration)
     {
         _db = db;
         _configuration = configuration;
